@@ -91,8 +91,8 @@ public class allpowerballs : MonoBehaviour
 	}
 
 	/// <summary>
-	/// Every frame the flags are copied from the powerball objects, which replaces the loaded
-	/// values from the first frame on.
+	/// Every frame the flags are copied from the powerball objects, which hold the loaded values
+	/// from loadpowerballs on.
 	/// </summary>
 	private void Update()
 	{
@@ -127,24 +127,28 @@ public class allpowerballs : MonoBehaviour
 		// Field powerballN of the saved data maps to powerballNiscollected; the order must stay
 		// the same in both places.
 		powerballsavedata powerballsavedata = savesystem.LoadPlayerpowerballs();
-		powerball1iscollected = powerballsavedata.powerball1;
-		powerball2iscollected = powerballsavedata.powerball2;
-		powerball3iscollected = powerballsavedata.powerball3;
-		powerball4iscollected = powerballsavedata.powerball4;
-		powerball5iscollected = powerballsavedata.powerball5;
-		powerball6iscollected = powerballsavedata.powerball6;
-		powerball7iscollected = powerballsavedata.powerball7;
-		powerball8iscollected = powerballsavedata.powerball8;
-		powerball9iscollected = powerballsavedata.powerball9;
-		powerball10iscollected = powerballsavedata.powerball10;
-		powerball11iscollected = powerballsavedata.powerball11;
-		powerball12iscollected = powerballsavedata.powerball12;
-		powerball13iscollected = powerballsavedata.powerball13;
-		powerball14iscollected = powerballsavedata.powerball14;
-		powerball15iscollected = powerballsavedata.powerball15;
-		powerball16iscollected = powerballsavedata.powerball16;
-		powerball17iscollected = powerballsavedata.powerball17;
-		powerball18iscollected = powerballsavedata.powerball18;
+		if (powerballsavedata == null)
+		{
+			return;
+		}
+		powerball1iscollected = powerball1.iscollected = powerballsavedata.powerball1;
+		powerball2iscollected = powerball2.iscollected = powerballsavedata.powerball2;
+		powerball3iscollected = powerball3.iscollected = powerballsavedata.powerball3;
+		powerball4iscollected = powerball4.iscollected = powerballsavedata.powerball4;
+		powerball5iscollected = powerball5.iscollected = powerballsavedata.powerball5;
+		powerball6iscollected = powerball6.iscollected = powerballsavedata.powerball6;
+		powerball7iscollected = powerball7.iscollected = powerballsavedata.powerball7;
+		powerball8iscollected = powerball8.iscollected = powerballsavedata.powerball8;
+		powerball9iscollected = powerball9.iscollected = powerballsavedata.powerball9;
+		powerball10iscollected = powerball10.iscollected = powerballsavedata.powerball10;
+		powerball11iscollected = powerball11.iscollected = powerballsavedata.powerball11;
+		powerball12iscollected = powerball12.iscollected = powerballsavedata.powerball12;
+		powerball13iscollected = powerball13.iscollected = powerballsavedata.powerball13;
+		powerball14iscollected = powerball14.iscollected = powerballsavedata.powerball14;
+		powerball15iscollected = powerball15.iscollected = powerballsavedata.powerball15;
+		powerball16iscollected = powerball16.iscollected = powerballsavedata.powerball16;
+		powerball17iscollected = powerball17.iscollected = powerballsavedata.powerball17;
+		powerball18iscollected = powerball18.iscollected = powerballsavedata.powerball18;
 		UnityEngine.Debug.Log("working loaded");
 	}
 

@@ -56,6 +56,7 @@ public class powerball : MonoBehaviour
         // The pickup message stays for three seconds before being replaced with nothing.
         yield return new WaitForSeconds(3);
         mtext.text = nothing.ToString();
+        tosave.savepowerballs();
     }
     private AudioSource audioData;
     public void getitem()

@@ -18,10 +18,9 @@ public class speedruntimer : MonoBehaviour
     void Start()
     {
         
-        // These locals hide the fields, so the text and powerballs fields are not assigned here.
-        TextMeshProUGUI text = GameObject.FindWithTag("timer").GetComponent<TextMeshProUGUI>();
+        text = GameObject.FindWithTag("timer").GetComponent<TextMeshProUGUI>();
         text.enabled = false;
-        powerballnumber powerballs = FindObjectOfType<powerballnumber>();
+        powerballs = FindObjectOfType<powerballnumber>();
     }
 
     // Update is called once per frame

@@ -84,8 +84,10 @@ public class titlescreen : MonoBehaviour
     // The saved graphics index is put back into the dropdown, and Update then applies the matching
     // quality level.
     savedata data = savesystem.LoadPlayer();
-
-    dropdown.value = data.Graphicsvalue;
+    if (data != null)
+    {
+      dropdown.value = data.Graphicsvalue;
+    }
   }
   public void presstart()
   {
