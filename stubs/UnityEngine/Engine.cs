@@ -30,13 +30,13 @@ namespace UnityEngine
             Time.frameCount++;
             Time.deltaTime = seconds * Time.timeScale;
             Time.time += Time.deltaTime;
-            foreach (var b in Behaviours().Where(b => !b.started))
+            foreach (var b in Behaviours().Where(b => !b.started && b.gameObject.activeInHierarchy))
             {
                 b.started = true;
                 b.Send("OnEnable");
                 b.Send("Start");
             }
-            foreach (var b in Behaviours().Where(b => b.started && b.enabled)) b.Send("Update");
+            foreach (var b in Behaviours().Where(b => b.started && b.enabled && b.gameObject.activeInHierarchy)) b.Send("Update");
             foreach (var c in coroutines.ToList()) c.Resume();
             foreach (var c in Live().SelectMany(o => o.components).ToList()) c.Step(Time.deltaTime);
             foreach (var b in Behaviours().Where(b => b.started && b.enabled)) b.Send("LateUpdate");
