@@ -76,12 +76,13 @@ public class movement : MonoBehaviour
 		moveDirection.y = y;
 		// Grounded jumping only happens while canfly is false; while it is true, the flying branch
 		// below handles Jump instead.
-		if (controller.isGrounded && !canfly)
+		if (controller.isGrounded)
 		{
 			// Resetting on the ground stops the stored fall speed from growing without limit while
-			// standing.
+			// standing, and landing allows a wall jump again.
 			moveDirection.y = 0f;
-			if (Input.GetButtonDown("Jump"))
+			canwalljump = true;
+			if (!canfly && Input.GetButtonDown("Jump"))
 			{
 				if (!candoublejump)
 				{
@@ -195,7 +196,7 @@ public class movement : MonoBehaviour
 	private void OnControllerColliderHit(ControllerColliderHit hit)
 	{
 		// A normal with y below 0.1 means a near-vertical wall; canwalljump allows one wall jump
-		// until OnCollisionExit sets it again.
+		// until a landing or OnCollisionExit sets it again.
 		if (!controller.isGrounded && hit.normal.y < 0.1f && canwalljump && Input.GetButtonDown("Jump"))
 		{
 			// Pushes the player away from the wall at moveSpeed along the surface normal.
@@ -275,8 +276,8 @@ public class movement : MonoBehaviour
 		normalspeed = 100;
 		runingspeed = 100;
 		yield return new WaitForSeconds(5f);
-		normalspeed = 100;
-		runingspeed = 100;
+		normalspeed = 30;
+		runingspeed = 50;
 	}
 
 	private IEnumerator ExampleCoroutine6()

@@ -26,6 +26,7 @@ public class powerball : MonoBehaviour
         {
            transform.position = new Vector3(0, 0, 0);
            add.addpowerball();
+           ball.GetComponent<Renderer>().enabled = false;
         }
     }
     void Update()

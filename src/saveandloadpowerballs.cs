@@ -33,11 +33,33 @@ public class saveandloadpowerballs : MonoBehaviour
         
     }
     /// <summary>
-    /// The loaded data is discarded here; the flags on this component are not updated by this call.
+    /// Puts the saved flags on this component; without a save file nothing changes.
     /// </summary>
     public void loadpowerballs()
     {
-        savesystem.LoadPlayerpowerballs();
+        powerballsavedata data = savesystem.LoadPlayerpowerballs();
+        if (data == null)
+        {
+            return;
+        }
+        powerball1iscollected = data.powerball1;
+        powerball2iscollected = data.powerball2;
+        powerball3iscollected = data.powerball3;
+        powerball4iscollected = data.powerball4;
+        powerball5iscollected = data.powerball5;
+        powerball6iscollected = data.powerball6;
+        powerball7iscollected = data.powerball7;
+        powerball8iscollected = data.powerball8;
+        powerball9iscollected = data.powerball9;
+        powerball10iscollected = data.powerball10;
+        powerball11iscollected = data.powerball11;
+        powerball12iscollected = data.powerball12;
+        powerball13iscollected = data.powerball13;
+        powerball14iscollected = data.powerball14;
+        powerball15iscollected = data.powerball15;
+        powerball16iscollected = data.powerball16;
+        powerball17iscollected = data.powerball17;
+        powerball18iscollected = data.powerball18;
         Debug.Log("working loaded");
     }
 }

@@ -58,7 +58,7 @@ public static class savesystem
             BinaryFormatter  formatter = new BinaryFormatter();
             // The binder is set only on load, since serialization does not resolve types by name.
             formatter.Binder = new savefilebinder();
-            FileStream stream = new FileStream(path, FileMode.Open);
+            using FileStream stream = new FileStream(path, FileMode.Open);
             // The as cast returns null if the file holds a different allowed type, such as
             // powerballsavedata.
             savedata data = formatter.Deserialize(stream) as savedata;
@@ -81,7 +81,7 @@ public static class savesystem
         {
             BinaryFormatter  formatter = new BinaryFormatter();
             formatter.Binder = new savefilebinder();
-            FileStream stream = new FileStream(path, FileMode.Open);
+            using FileStream stream = new FileStream(path, FileMode.Open);
             powerballsavedata data = formatter.Deserialize(stream) as powerballsavedata;
             stream.Close();
 

@@ -26,7 +26,7 @@ public static powerballsavedata LoadPlayer()
         {
             BinaryFormatter  formatter = new BinaryFormatter();
             formatter.Binder = new savefilebinder();
-            FileStream stream = new FileStream(path, FileMode.Open);
+            using FileStream stream = new FileStream(path, FileMode.Open);
             powerballsavedata data = formatter.Deserialize(stream) as powerballsavedata;
             stream.Close();
 

@@ -161,6 +161,9 @@ public class PickupTests : GameTest
         Assert.True(chips.GetComponent<MeshRenderer>().enabled && wings.GetComponent<MeshRenderer>().enabled);
         Touch(fries);
         Assert.Equal(100, player.normalspeed);
+        Wait(5.1f);
+        Assert.Equal(30, player.normalspeed);
+        Assert.Equal(50, player.runingspeed);
     }
 
     [Fact]

@@ -90,6 +90,10 @@ public class PlayerTests : GameTest
         Wait(1.2f);
         Assert.Equal(0, player.transform.position.y);
         Assert.True(player.controller.isGrounded);
+        Wait(3);
+        player.transform.position = V(0, 5, 0);
+        Frame();
+        Assert.True(player.transform.position.y > 4.9f, "standing must not store a fall speed");
     }
 
     [Fact]
@@ -159,20 +163,26 @@ public class PlayerTests : GameTest
     }
 
     [Fact]
-    public void Wall_jump_needs_a_collision_to_have_ended_first()
+    public void Wall_jump_needs_a_collision_to_have_ended_or_a_landing_first()
     {
         movement player = Scenes.Player(V(0, 5, 0));
         var hit = new ControllerColliderHit { normal = V(-1, 0, 0) };
         Frame();
-        foreach (bool afterExit in new[] { false, true })
+        foreach (string before in new[] { "nothing", "a collision's end", "a landing" })
         {
-            if (afterExit) player.gameObject.SendMessage("OnCollisionExit", new Collision());
+            if (before == "a collision's end") player.gameObject.SendMessage("OnCollisionExit", new Collision());
+            if (before == "a landing")
+            {
+                Wait(2);
+                player.transform.position = V(0, 5, 0);
+                Frame();
+            }
             Input.buttons.Add("Jump");
             player.gameObject.SendMessage("OnControllerColliderHit", hit);
             Input.buttons.Clear();
             float y = player.transform.position.y;
             Frame();
-            Assert.Equal(afterExit, player.transform.position.y > y);
+            Assert.Equal(before != "nothing", player.transform.position.y > y);
             Assert.False(player.canwalljump);
         }
     }

@@ -21,13 +21,19 @@ public class SaveTests : GameTest
     }
 
     [Fact]
-    public void The_18_flags_that_saveplayer_writes_are_read_back_by_both_loaders()
+    public void The_18_flags_that_saveplayer_writes_are_read_back_by_the_loaders()
     {
         var all = new GameObject().AddComponent<allpowerballs>();
         for (int i = 1; i <= 18; i++) SetFlag(all, $"powerball{i}iscollected", i % 3 == 0);
         savesystem.saveplayer(all);
+        var restored = new GameObject().AddComponent<saveandloadpowerballs>();
+        restored.loadpowerballs();
         foreach (powerballsavedata data in new[] { savesystem.LoadPlayerpowerballs(), savesystempowerball.LoadPlayer() })
-            for (int i = 1; i <= 18; i++) Assert.Equal(i % 3 == 0, Flag(data, "powerball" + i));
+            for (int i = 1; i <= 18; i++)
+            {
+                Assert.Equal(i % 3 == 0, Flag(data, "powerball" + i));
+                Assert.Equal(i % 3 == 0, Flag(restored, $"powerball{i}iscollected"));
+            }
     }
 
     [Fact]
@@ -60,6 +66,7 @@ public class SaveTests : GameTest
             bool collected = i == 2 || i == 5;
             Assert.Equal(collected, ball.GetComponent<powerball>().iscollected);
             Assert.Equal(collected, ball.transform.position.Equals(Vector3.zero));
+            Assert.Equal(!collected, ball.GetComponent<MeshRenderer>().enabled);
         }
     }
 
