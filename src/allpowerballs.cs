@@ -119,7 +119,7 @@ public class allpowerballs : MonoBehaviour
 	public void savepowerballs()
 	{
 		savesystem.saveplayer(this);
-		UnityEngine.Debug.Log("working saved");
+		Debug.Log("working saved");
 	}
 
 	public void loadpowerballs()
@@ -149,7 +149,7 @@ public class allpowerballs : MonoBehaviour
 		powerball16iscollected = powerball16.iscollected = powerballsavedata.powerball16;
 		powerball17iscollected = powerball17.iscollected = powerballsavedata.powerball17;
 		powerball18iscollected = powerball18.iscollected = powerballsavedata.powerball18;
-		UnityEngine.Debug.Log("working loaded");
+		Debug.Log("working loaded");
 	}
 
 	/// <summary>

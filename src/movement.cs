@@ -61,7 +61,7 @@ public class movement : MonoBehaviour
 		runingspeed = 50;
 		canfly = true;
 		controller = GetComponent<CharacterController>();
-		setcheckpoint = base.transform.position;
+		setcheckpoint = transform.position;
 	}
 
 	private void Update()
@@ -69,7 +69,7 @@ public class movement : MonoBehaviour
 		// The vertical speed is kept across frames so gravity keeps adding up; only the horizontal
 		// part is rebuilt from input.
 		float y = moveDirection.y;
-		moveDirection = base.transform.forward * Input.GetAxisRaw("Vertical") + base.transform.right * Input.GetAxisRaw("Horizontal");
+		moveDirection = transform.forward * Input.GetAxisRaw("Vertical") + transform.right * Input.GetAxisRaw("Horizontal");
 		// Normalising keeps diagonal input from being faster than straight input; with no input
 		// the vector stays zero.
 		moveDirection = moveDirection.normalized * moveSpeed;
@@ -87,7 +87,7 @@ public class movement : MonoBehaviour
 				if (!candoublejump)
 				{
 					moveDirection.y = jumpForce;
-					wings.SetActive(value: false);
+					wings.SetActive(false);
 					// The first jump sets candoublejump, so the next grounded jump uses
 					// doublejumpforce (25) instead of jumpForce.
 					StartCoroutine(ExampleCoroutine4());
@@ -95,22 +95,22 @@ public class movement : MonoBehaviour
 				else
 				{
 					moveDirection.y = doublejumpforce;
-					wings.SetActive(value: false);
+					wings.SetActive(false);
 				}
 			}
 		}
 		if (canfly)
 		{
-			wings.SetActive(value: true);
+			wings.SetActive(true);
 			if (Input.GetButtonDown("Jump"))
 			{
 				moveDirection.y = jumpForce;
-				wings.SetActive(value: true);
+				wings.SetActive(true);
 			}
 		}
 		else
 		{
-			wings.SetActive(value: false);
+			wings.SetActive(false);
 		}
 		// Gravity is added after the jump so a jump frame already loses a little speed, e.g. -9.81
 		// * 2 * 0.016 ≈ -0.31 at gravityScale 2 and 60 fps.
@@ -120,14 +120,14 @@ public class movement : MonoBehaviour
 		{
 			// The body takes the camera pivot's yaw only while there is input, so the camera can
 			// orbit a standing player freely.
-			base.transform.rotation = Quaternion.Euler(0f, pivot.rotation.eulerAngles.y, 0f);
+			transform.rotation = Quaternion.Euler(0f, pivot.rotation.eulerAngles.y, 0f);
 			Quaternion quaternion = Quaternion.LookRotation(new Vector3(moveDirection.x, 0f, moveDirection.z));
 			playerModel.transform.rotation = Quaternion.Slerp(playerModel.transform.rotation, quaternion, rotateSpeed * Time.deltaTime);
 		}
 		if (Input.GetButtonDown("punch") && canpunch)
 		{
 			otheranimation = false;
-			anim.SetBool("ispunching", value: true);
+			anim.SetBool("ispunching", true);
 			StartCoroutine(ExampleCoroutine());
 		}
 		if (issliding)
@@ -137,7 +137,7 @@ public class movement : MonoBehaviour
 		if (Input.GetMouseButtonDown(0) && canpunch)
 		{
 			otheranimation = false;
-			anim.SetBool("ispunching", value: true);
+			anim.SetBool("ispunching", true);
 			StartCoroutine(ExampleCoroutine());
 		}
 		// Animation parameters are only updated while no punch is running; the punch coroutine
@@ -148,7 +148,7 @@ public class movement : MonoBehaviour
 			anim.SetFloat("Speed", Mathf.Abs(Input.GetAxisRaw("Vertical")) + Mathf.Abs(Input.GetAxisRaw("Horizontal")));
 		}
 		// A negative value on the "run button" axis counts as running, as does Left Shift.
-		if ((double)Input.GetAxis("run button") < 0.0)
+		if (Input.GetAxis("run button") < 0f)
 		{
 			moveSpeed = runingspeed;
 		}
@@ -224,7 +224,7 @@ public class movement : MonoBehaviour
 		controller.enabled = false;
 		playerposition.transform.position = setcheckpoint;
 		controller.enabled = true;
-		UnityEngine.Debug.Log("working");
+		Debug.Log("working");
 	}
 
 	public void Quit()
@@ -235,14 +235,14 @@ public class movement : MonoBehaviour
 	public void SetSpawnPoint(Vector3 newPosition)
 	{
 		// Stores the player's current position; the newPosition argument is not read.
-		setcheckpoint = base.transform.position;
+		setcheckpoint = transform.position;
 	}
 
 	private IEnumerator ExampleCoroutine()
 	{
 		yield return new WaitForSeconds(1.3f);
 		otheranimation = true;
-		anim.SetBool("ispunching", value: false);
+		anim.SetBool("ispunching", false);
 	}
 
 	private IEnumerator ExampleCoroutine2()

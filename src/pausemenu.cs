@@ -14,9 +14,9 @@ public class pausemenu : MonoBehaviour
 	{
 		// The menu is turned on just long enough to select the button, then hidden before play
 		// begins.
-		pausedmenu.SetActive(value: true);
+		pausedmenu.SetActive(true);
 		primaryButton.Select();
-		pausedmenu.SetActive(value: false);
+		pausedmenu.SetActive(false);
 		// Resetting the static flag and time scale undoes a pause left over from an earlier scene.
 		Time.timeScale = 1f;
 		GameIsPaused = false;
@@ -39,14 +39,14 @@ public class pausemenu : MonoBehaviour
 
 	public void Resume()
 	{
-		pausedmenu.SetActive(value: false);
+		pausedmenu.SetActive(false);
 		Time.timeScale = 1f;
 		GameIsPaused = false;
 	}
 
 	private void pause()
 	{
-		pausedmenu.SetActive(value: true);
+		pausedmenu.SetActive(true);
 		primaryButton.Select();
 		// A time scale of 0 freezes WaitForSeconds coroutines and Time.deltaTime movement until
 		// Resume.
