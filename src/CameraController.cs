@@ -69,8 +69,8 @@ public class CameraController : MonoBehaviour
 
     }
     float yaw = pivot.eulerAngles.y;
-    Quaternion bruh = Quaternion.Euler(pivot.eulerAngles.x, yaw, 0);
-    transform.position = target.position - (bruh * offset);
+    Quaternion rotation = Quaternion.Euler(pivot.eulerAngles.x, yaw, 0);
+    transform.position = target.position - (rotation * offset);
 
     // This stops the camera from going below the target; it is then held half a unit under the
     // target's height.

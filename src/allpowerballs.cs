@@ -126,29 +126,29 @@ public class allpowerballs : MonoBehaviour
 	{
 		// Field powerballN of the saved data maps to powerballNiscollected; the order must stay
 		// the same in both places.
-		powerballsavedata powerballsavedata = savesystem.LoadPlayerpowerballs();
-		if (powerballsavedata == null)
+		powerballsavedata data = savesystem.LoadPlayerpowerballs();
+		if (data == null)
 		{
 			return;
 		}
-		powerball1iscollected = powerball1.iscollected = powerballsavedata.powerball1;
-		powerball2iscollected = powerball2.iscollected = powerballsavedata.powerball2;
-		powerball3iscollected = powerball3.iscollected = powerballsavedata.powerball3;
-		powerball4iscollected = powerball4.iscollected = powerballsavedata.powerball4;
-		powerball5iscollected = powerball5.iscollected = powerballsavedata.powerball5;
-		powerball6iscollected = powerball6.iscollected = powerballsavedata.powerball6;
-		powerball7iscollected = powerball7.iscollected = powerballsavedata.powerball7;
-		powerball8iscollected = powerball8.iscollected = powerballsavedata.powerball8;
-		powerball9iscollected = powerball9.iscollected = powerballsavedata.powerball9;
-		powerball10iscollected = powerball10.iscollected = powerballsavedata.powerball10;
-		powerball11iscollected = powerball11.iscollected = powerballsavedata.powerball11;
-		powerball12iscollected = powerball12.iscollected = powerballsavedata.powerball12;
-		powerball13iscollected = powerball13.iscollected = powerballsavedata.powerball13;
-		powerball14iscollected = powerball14.iscollected = powerballsavedata.powerball14;
-		powerball15iscollected = powerball15.iscollected = powerballsavedata.powerball15;
-		powerball16iscollected = powerball16.iscollected = powerballsavedata.powerball16;
-		powerball17iscollected = powerball17.iscollected = powerballsavedata.powerball17;
-		powerball18iscollected = powerball18.iscollected = powerballsavedata.powerball18;
+		powerball1iscollected = powerball1.iscollected = data.powerball1;
+		powerball2iscollected = powerball2.iscollected = data.powerball2;
+		powerball3iscollected = powerball3.iscollected = data.powerball3;
+		powerball4iscollected = powerball4.iscollected = data.powerball4;
+		powerball5iscollected = powerball5.iscollected = data.powerball5;
+		powerball6iscollected = powerball6.iscollected = data.powerball6;
+		powerball7iscollected = powerball7.iscollected = data.powerball7;
+		powerball8iscollected = powerball8.iscollected = data.powerball8;
+		powerball9iscollected = powerball9.iscollected = data.powerball9;
+		powerball10iscollected = powerball10.iscollected = data.powerball10;
+		powerball11iscollected = powerball11.iscollected = data.powerball11;
+		powerball12iscollected = powerball12.iscollected = data.powerball12;
+		powerball13iscollected = powerball13.iscollected = data.powerball13;
+		powerball14iscollected = powerball14.iscollected = data.powerball14;
+		powerball15iscollected = powerball15.iscollected = data.powerball15;
+		powerball16iscollected = powerball16.iscollected = data.powerball16;
+		powerball17iscollected = powerball17.iscollected = data.powerball17;
+		powerball18iscollected = powerball18.iscollected = data.powerball18;
 		Debug.Log("working loaded");
 	}
 

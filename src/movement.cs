@@ -121,8 +121,8 @@ public class movement : MonoBehaviour
 			// The body takes the camera pivot's yaw only while there is input, so the camera can
 			// orbit a standing player freely.
 			transform.rotation = Quaternion.Euler(0f, pivot.rotation.eulerAngles.y, 0f);
-			Quaternion quaternion = Quaternion.LookRotation(new Vector3(moveDirection.x, 0f, moveDirection.z));
-			playerModel.transform.rotation = Quaternion.Slerp(playerModel.transform.rotation, quaternion, rotateSpeed * Time.deltaTime);
+			Quaternion newRotation = Quaternion.LookRotation(new Vector3(moveDirection.x, 0f, moveDirection.z));
+			playerModel.transform.rotation = Quaternion.Slerp(playerModel.transform.rotation, newRotation, rotateSpeed * Time.deltaTime);
 		}
 		if (Input.GetButtonDown("punch") && canpunch)
 		{

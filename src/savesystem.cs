@@ -44,8 +44,8 @@ public static class savesystem
         BinaryFormatter  formatter = new BinaryFormatter();
         string path = Application.persistentDataPath + "/Galpa2.Gap";
         FileStream stream = new FileStream(path, FileMode.Create);
-        powerballsavedata test = new powerballsavedata(ball);
-        formatter.Serialize(stream,test);
+        powerballsavedata data = new powerballsavedata(ball);
+        formatter.Serialize(stream,data);
         Debug.Log("working");
         stream.Close();
     }

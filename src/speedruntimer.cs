@@ -26,11 +26,11 @@ public class speedruntimer : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-        TextMeshProUGUI start = GameObject.FindWithTag("timer").GetComponent<TextMeshProUGUI>();
+        TextMeshProUGUI timertext = GameObject.FindWithTag("timer").GetComponent<TextMeshProUGUI>();
         powerballnumber ball = FindObjectOfType<powerballnumber>();
         if(canspeedrun == true)
         {
-            start.enabled = true;
+            timertext.enabled = true;
             Thetime += Time.deltaTime * speed;
             
 
@@ -39,7 +39,7 @@ public class speedruntimer : MonoBehaviour
             string minute = Mathf.Floor((Thetime%3600) / 60).ToString("00");
             string seconds = Mathf.Floor(Thetime%60).ToString("00");
 
-            start.text =  hour + ":" + minute + ":" + seconds;
+            timertext.text =  hour + ":" + minute + ":" + seconds;
         }
          if(ball.powerball == maxpowerballs)
         {
